@@ -148,11 +148,11 @@ public class BattleLevelLoad : InfoLoadBase
 		battleLevelInfo.enemy_ID = int.Parse(splitStr[i++]);
         battleLevelInfo.frontLevel = int.Parse(splitStr[i++]);
 		battleLevelInfo.backLevels = int.Parse(splitStr[i++]);
-        ParsePrice(splitStr[i++], out battleLevelInfo.rewardCoinType, out battleLevelInfo.rewardCoins);
-        ParsePrice(splitStr[i++], out battleLevelInfo.rewardCoinTypeLose, out battleLevelInfo.rewardCoinsLose);
-        ParsePrice(splitStr[i++], out battleLevelInfo.rewardExpType, out battleLevelInfo.rewardExp);
-        ParsePrice(splitStr[i++], out battleLevelInfo.rewardExpTypeLose, out battleLevelInfo.rewardExpLose);
-        ParsePrice(splitStr[i++], out battleLevelInfo.reviceCostType, out battleLevelInfo.reviceCost);
+        ParsePrice(splitStr[i++], ref battleLevelInfo.rewardCoinType, ref battleLevelInfo.rewardCoins);
+        ParsePrice(splitStr[i++], ref battleLevelInfo.rewardCoinTypeLose, ref battleLevelInfo.rewardCoinsLose);
+        ParsePrice(splitStr[i++], ref battleLevelInfo.rewardExpType, ref battleLevelInfo.rewardExp);
+        ParsePrice(splitStr[i++], ref battleLevelInfo.rewardExpTypeLose, ref battleLevelInfo.rewardExpLose);
+        ParsePrice(splitStr[i++], ref battleLevelInfo.reviceCostType, ref battleLevelInfo.reviceCost);
 		// Drop type codes are case-insensitive single letters; any other text, including a
 		// placeholder, maps to RewardType.Null.
 		switch(splitStr[i++].ToLower())

@@ -62,7 +62,7 @@ public class DailyBonusLoad : InfoLoadBase
 		{
 			PriceType priceType = PriceType.None;
 			int item = 0;
-			ParsePrice(str, out priceType, out item);
+			ParsePrice(str, ref priceType, ref item);
 			switch (priceType) 
 			{
 				case PriceType.Diamond :

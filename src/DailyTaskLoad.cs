@@ -43,7 +43,7 @@ public class DailyTaskLoad : InfoLoadBase
 		dailytaskInfo.taskType = (DialyTaskType) (int.Parse(strArray[i++]));
 		dailytaskInfo.activate_targe = int.Parse(strArray[i++]);
 		dailytaskInfo.count_1 = int.Parse(strArray[i++]);
-		ParsePrice(strArray[i++], out dailytaskInfo.rewardType, out dailytaskInfo.reward);
+		ParsePrice(strArray[i++], ref dailytaskInfo.rewardType, ref dailytaskInfo.reward);
 		dailytaskInfo.describe = strArray[i++];
 
 		// DialyTaskIDs is a fixed-size array indexed by load order; more rows than its length

@@ -87,8 +87,8 @@ public class GemInfoLoad : InfoLoadBase
 		gemInfo.crit = int.Parse(strArray[i++]);
 		gemInfo.avoid = int.Parse(strArray[i++]);
 		
-		ParsePrice(strArray[i++], out gemInfo.priceType, out gemInfo.price);
-		ParsePrice(strArray[i++], out gemInfo.sellPriceType, out gemInfo.sellPrice);
+		ParsePrice(strArray[i++], ref gemInfo.priceType, ref gemInfo.price);
+		ParsePrice(strArray[i++], ref gemInfo.sellPriceType, ref gemInfo.sellPrice);
 		
 		GameDataSave.GemIDs[GemNumber++] = gemInfo.ID;
 		if (!GameDataSave.GemInfoIDs.Contains(gemInfo.ID)) 

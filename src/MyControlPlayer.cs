@@ -1,0 +1,4 @@
+/// <summary>The controlled player whose fight states MyControlePlayerData keeps.</summary>
+public class MyControlPlayer
+{
+}

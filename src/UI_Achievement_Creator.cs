@@ -1,0 +1,4 @@
+/// <summary>The Achievement screen.</summary>
+public class UI_Achievement_Creator : UI_ScreenCreator
+{
+}

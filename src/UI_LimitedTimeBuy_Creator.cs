@@ -1,0 +1,4 @@
+/// <summary>The LimitedTimeBuy screen.</summary>
+public class UI_LimitedTimeBuy_Creator : UI_ScreenCreator
+{
+}

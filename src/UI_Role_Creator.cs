@@ -1,0 +1,4 @@
+/// <summary>The Role screen.</summary>
+public class UI_Role_Creator : UI_ScreenCreator
+{
+}
