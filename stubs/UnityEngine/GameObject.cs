@@ -37,6 +37,13 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>The first active object of the scene with this name, or null.</summary>
+        public static GameObject Find(string name)
+        {
+            return Engine.roots.ToArray().SelectMany(r => r.transform.Tree())
+                .Select(t => t.gameObject).FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+        }
+
         public bool activeInHierarchy
         {
             get
