@@ -12,77 +12,13 @@ using UnityEngine;
 
 static class Program
 {
-    static readonly List<GameObject> scene = new List<GameObject>();
-
-    static T Add<T>(string name, Transform parent = null) where T : Component
-    {
-        GameObject go = new GameObject(name);
-        go.SetActive(false);
-        if (parent != null)
-        {
-            go.transform.parent = parent;
-            go.SetActive(true);
-        }
-        else
-        {
-            scene.Add(go);
-        }
-        return go.AddComponent<T>();
-    }
-
-    static T[] AddMany<T>(string prefix, int count, Transform parent) where T : Component
-    {
-        return Enumerable.Range(1, count).Select(i => Add<T>(prefix + i, parent)).ToArray();
-    }
-
     static int Main()
     {
         Console.WriteLine("Saved data: " + PlayerPrefs.FilePath
             + (GameDataSave.ReadIsFirstTimeStartGame() ? " (empty: first start)" : " (found)"));
-
-        Add<GameSystemSetting>("GameSystem");
-        Add<AudioController>("AudioController");
-        FingerGestureManager fingers = Add<FingerGestureManager>("FingerGestures");
-        fingers.mySwipeRecognizer = fingers.gameObject.AddComponent<MySwipeRecognizer>();
-        fingers.tapTutorial = fingers.gameObject.AddComponent<TapTutorial>();
-
-        UI_Manage manage = Add<UI_Manage>("UI Root");
-        Transform ui = manage.transform;
-        manage.uiGameLoading = Add<UI_GameLoading>("UI_GameLoading", ui);
-        manage.uiCoinAndDiamond = Add<UI_CoinAndDiamond>("UI_CoinAndDiamond", ui);
-        manage.uiCoinAndDiamond.uiLabelCoin = Add<UILabel>("LabelCoin", manage.uiCoinAndDiamond.transform);
-        manage.uiCoinAndDiamond.uiLabelDiamond = Add<UILabel>("LabelDiamond", manage.uiCoinAndDiamond.transform);
-        manage.uiMainMenuCreator = AddScreen<UI_MainMenu_Creator>("UI_MainMenu", ui, "ButtonStore", "ButtonRole");
-        manage.uiFightingLevelsCreator = AddScreen<UI_FightingLevels_Creator>("UI_FightingLevels", ui);
-        manage.uiFightingReadyCreator = AddScreen<UI_FightingReady_Creator>("UI_FightingReady", ui);
-        manage.uiFightingCreator = AddScreen<UI_Fighting_Creator>("UI_Fighting", ui);
-        manage.uiRoleCreator = AddScreen<UI_Role_Creator>("UI_Role", ui);
-        manage.uiWeaponMainCreator = AddScreen<UI_WeaponMain_Creator>("UI_WeaponMain", ui);
-        manage.uiAchievementCreator = AddScreen<UI_Achievement_Creator>("UI_Achievement", ui);
-        manage.uiLimitedTimeBuyCreator = AddScreen<UI_LimitedTimeBuy_Creator>("UI_LimitedTimeBuy", ui);
-        manage.uiSevenDayAndBuyCreator = Add<UI_SevenDayAndLimitedBuy_Creator>("UI_SevenDayAndLimitedBuy_Creator", ui);
-        manage.uiStoreCreator = Add<UI_Store_Creator>("UI_Store_Creator", ui);
-        BuildStore(manage.uiStoreCreator.transform);
-        // The menu's store button opens the store, as the scene's button message does.
-        UIEventListener.Get(manage.uiMainMenuCreator.buttons[0].gameObject).onClick = go => manage.uiStoreCreator.Show();
-
-        UIGenneratePlayer menuPlayer = Add<UIGenneratePlayer>("UIGenneratePlayer");
-        menuPlayer.playerGenerate = menuPlayer.gameObject.AddComponent<PlayerGenerator>();
-        menuPlayer.rotatePlayerCtrl = menuPlayer.gameObject.AddComponent<MyRotateAndMoveObject>();
-        menuPlayer.cameraObject = Add<Camera>("PlayerCamera", menuPlayer.transform);
-        menuPlayer.lightObject = new GameObject("Light");
-        menuPlayer.lightObject.transform.parent = menuPlayer.transform;
-
-        GameSceneCtrl sceneCtrl = Add<GameSceneCtrl>("GameScene");
-        sceneCtrl.scenesInit = Add<ScenesInit>("ScenesInit", sceneCtrl.transform);
-        sceneCtrl.uiScenesCtrl = Add<UISceneCtrl>("UISceneCtrl", sceneCtrl.transform);
-        sceneCtrl.uiScenesCtrl.cameraMoveRandom = Add<CameraMoveRandom>("Camera", sceneCtrl.uiScenesCtrl.transform);
-
+        UI_Manage manage = GameScene.Build();
         HashSet<string> showing = Showing();
-        foreach (GameObject root in scene)
-        {
-            root.SetActive(true);
-        }
+        GameScene.Activate();
         for (int frame = 0; frame < 500 && !manage.uiMainMenuCreator.IsShowing(); frame++)
         {
             Engine.RunFrame();
@@ -123,49 +59,6 @@ static class Program
         return 0;
     }
 
-    static T AddScreen<T>(string name, Transform parent, params string[] buttonNames) where T : UI_ScreenCreator
-    {
-        T screen = Add<T>(name, parent);
-        screen.buttons = buttonNames.Select(b => Add<UIButton>(b, screen.transform)).ToArray();
-        screen.gameObject.SetActive(false);
-        return screen;
-    }
-
-    /// <summary>The shop panel as its prefab holds it, hidden under its creator.</summary>
-    static void BuildStore(Transform parent)
-    {
-        UI_Store store = Add<UI_Store>("UI_Store", parent);
-        Transform t = store.transform;
-        store.uiLabelCoin = Add<UILabel>("LabelStoreCoin", t);
-        store.uiLabelDiamond = Add<UILabel>("LabelStoreDiamond", t);
-        store.buttonBack = Add<UIButton>("ButtonBack", t);
-        store.buttonCoins = Add<UIButton>("ButtonCoins", t);
-        store.buttonDiamond = Add<UIButton>("ButtonDiamond", t);
-        store.uiButtonKind = Add<UI_Store_ButtonKinds>("ButtonKinds", t);
-        store.uiButtonKind.uiStore = store;
-        Transform kinds = store.uiButtonKind.transform;
-        store.uiButtonKind.buttonCoin1 = Add<UIButton>("ButtonCoin1", kinds);
-        store.uiButtonKind.buttonCoin2 = Add<UIButton>("ButtonCoin2", kinds);
-        store.uiButtonKind.buttonDiamond1 = Add<UIButton>("ButtonDiamond1", kinds);
-        store.uiButtonKind.buttonDiamond2 = Add<UIButton>("ButtonDiamond2", kinds);
-        store.uiStoreCoinItems = AddMany<UI_Store_CoinItem>("Item", 6, t);
-        foreach (UI_Store_CoinItem item in store.uiStoreCoinItems)
-        {
-            item.buttonBuy = Add<UIButton>(item.name + "Buy", item.transform);
-            item.SpriteCoin = Add<UISprite>(item.name + "Sprite", item.transform);
-        }
-        store.tweenTransform = Add<TweenTransform>("Panel", t);
-        store.tweenTransform.from = new GameObject("From").transform;
-        store.tweenTransform.from.position = new Vector3(0, -800, 0);
-        store.tweenTransform.to = new GameObject("To").transform;
-        store.tweenTransform.from.parent = t;
-        store.tweenTransform.to.parent = t;
-        store.tweenTransform.eventReceiver = store.gameObject;
-        store.tweenTransform.callWhenFinished = "InFinsihed";
-        store.tweenTransform.enabled = false;
-        store.gameObject.SetActiveRecursively(false);
-    }
-
     static void Click(string name)
     {
         GameObject go = GameObject.Find(name);
@@ -187,7 +80,7 @@ static class Program
 
     static HashSet<string> Showing()
     {
-        return new HashSet<string>(scene.Where(r => r.activeInHierarchy)
+        return new HashSet<string>(GameScene.scene.Where(r => r.activeInHierarchy)
             .SelectMany(r => r.GetComponentsInChildren<Component>()).OfType<UIBase>()
             .Where(s => s.IsShowing()).Select(s => ((Component)s).name));
     }
