@@ -7,10 +7,7 @@ public class UI_Fighting_Creator : UI_ScreenCreator
 
 	public void EnableButtons(UIPlayingCurrentWindow window)
 	{
-		foreach (UIButton button in window == UIPlayingCurrentWindow.WinUI ? winButtons : loseButtons)
-		{
-			button.isEnabled = true;
-		}
+		SetButtons(window == UIPlayingCurrentWindow.WinUI ? winButtons : loseButtons, true);
 	}
 
 	/// <summary>The tutorial's choice of the buttons it leaves on; All_Recover turns every one on.</summary>

@@ -22,17 +22,20 @@ public class UI_ScreenCreator : MonoBehaviour, UIBase
 
 	public void EnableButtons()
 	{
-		foreach (UIButton button in buttons)
-		{
-			button.isEnabled = true;
-		}
+		UI_ScreenCreator.SetButtons(buttons, true);
 	}
 
 	public void DisableButtons()
 	{
+		UI_ScreenCreator.SetButtons(buttons, false);
+	}
+
+	/// <summary>Turns every one of the buttons on or off.</summary>
+	public static void SetButtons(UIButton[] buttons, bool isEnabled)
+	{
 		foreach (UIButton button in buttons)
 		{
-			button.isEnabled = false;
+			button.isEnabled = isEnabled;
 		}
 	}
 

@@ -18,18 +18,12 @@ public class UI_SevenDay : MonoInstance<UI_SevenDay>, UIBase
 
 	public void EnableButtons()
 	{
-		foreach (UIButton button in buttons)
-		{
-			button.isEnabled = true;
-		}
+		UI_ScreenCreator.SetButtons(buttons, true);
 	}
 
 	public void DisableButtons()
 	{
-		foreach (UIButton button in buttons)
-		{
-			button.isEnabled = false;
-		}
+		UI_ScreenCreator.SetButtons(buttons, false);
 	}
 
 	public bool IsShowing()

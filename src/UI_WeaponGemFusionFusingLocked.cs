@@ -1,11 +1,11 @@
 using UnityEngine;
 
-/// <summary>The locked view of a fusion slot row.</summary>
+/// <summary>A view of a fusion slot row, with its one button; this one is the locked view.</summary>
 public class UI_WeaponGemFusionFusingLocked : MonoBehaviour
 {
 	public UIButton button;
-	private UI_WeaponGemFusionFusingItem uiItem;
-	private int index;
+	protected UI_WeaponGemFusionFusingItem uiItem;
+	protected int index;
 
 	public void Show(int _index, UI_WeaponGemFusionFusingItem _uiItem)
 	{
