@@ -16,7 +16,6 @@ public class CharacterGenerator
 
     private readonly string[] parts;
     private readonly int createdFrame = Time.frameCount;
-    private bool bundleLoaded = true;
 
     private CharacterGenerator(string config)
     {
@@ -36,9 +35,6 @@ public class CharacterGenerator
     public bool CharacterUnitsConfigReady { get { return Time.frameCount > createdFrame + 1; } }
 
     public bool ConfigReady { get { return CharacterUnitsConfigReady; } }
-
-    /// <summary>Whether the bundles of this character are still loaded.</summary>
-    public bool AssetBundleLoaded { get { return bundleLoaded; } }
 
     public GameObject GenerateBase()
     {
@@ -83,9 +79,9 @@ public class CharacterGenerator
         return GenerateUnits(GenerateBase(), separateLoad);
     }
 
+    /// <summary>Nothing of this stand-in's is held in a bundle, so there is nothing to free.</summary>
     public void UnLoadAssetBundle()
     {
-        bundleLoaded = false;
     }
 }
 
