@@ -103,7 +103,7 @@ namespace UnityEngine
 
         public T[] GetComponentsInChildren<T>()
         {
-            return transform.Tree().Where(t => t.gameObject.activeInHierarchy || isAsset)
+            return transform.Tree().Where(t => t.gameObject.activeInHierarchy)
                 .SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
         }
 

@@ -61,11 +61,6 @@ namespace UnityEngine
                 go.DestroyTree();
                 return;
             }
-            Component component = obj as Component;
-            if (component != null)
-            {
-                component.gameObject.components.Remove(component);
-            }
             obj.destroyed = true;
         }
 
@@ -98,11 +93,6 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return gameObject.GetComponent<T>();
-        }
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            gameObject.SendMessage(methodName, value);
         }
     }
 

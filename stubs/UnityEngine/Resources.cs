@@ -9,8 +9,8 @@ namespace UnityEngine
 {
     /// <summary>
     /// Load(path) looks for Resources/path.* beside the running program: a .txt gives a TextAsset;
-    /// a .prefab gives a GameObject asset carrying the components its lines name; a .mat, .png,
-    /// .cubemap or .wav placeholder gives a blank Material, Texture, Cubemap or AudioClip.
+    /// a .prefab gives a GameObject asset carrying the components its lines name; a .wav placeholder
+    /// gives a blank AudioClip, a .mat a blank Material, any other a blank Texture.
     /// </summary>
     public static class Resources
     {
@@ -41,8 +41,6 @@ namespace UnityEngine
                     return prefab;
                 case ".mat":
                     return new Material(Shader.Find("Diffuse")) { name = name };
-                case ".cubemap":
-                    return new Cubemap { name = name };
                 case ".wav":
                     return new AudioClip { name = name };
                 default:

@@ -17,7 +17,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
     }
@@ -69,7 +68,6 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width = 1280;
         public static int height = 720;
         public static float dpi = 160;
     }
