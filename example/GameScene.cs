@@ -54,6 +54,11 @@ public static class GameScene
         manage.uiAchievementCreator = AddScreen<UI_Achievement_Creator>("UI_Achievement", ui);
         manage.uiLimitedTimeBuyCreator = AddScreen<UI_LimitedTimeBuy_Creator>("UI_LimitedTimeBuy", ui);
         manage.uiSevenDayAndBuyCreator = Add<UI_SevenDayAndLimitedBuy_Creator>("UI_SevenDayAndLimitedBuy_Creator", ui);
+        // The seven-day and limited-buy panel as its prefab holds it, hidden under its creator.
+        UI_SevenDayAndLimitedBuy buy = Add<UI_SevenDayAndLimitedBuy>("UI_SevenDayAndLimitedBuy", manage.uiSevenDayAndBuyCreator.transform);
+        buy.uiLabelCoin = Add<UILabel>("LabelBuyCoin", buy.transform);
+        buy.uiLabelDiamond = Add<UILabel>("LabelBuyDiamond", buy.transform);
+        buy.gameObject.SetActiveRecursively(false);
         manage.uiStoreCreator = Add<UI_Store_Creator>("UI_Store_Creator", ui);
         BuildStore(manage.uiStoreCreator.transform);
         // The menu's store button opens the store, as the scene's button message does.

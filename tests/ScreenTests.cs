@@ -155,21 +155,25 @@ public class ScreenTests : GameTest
         Assert.False(creator.IsShowing());
         Assert.True(creator.gameObject.active);
 
+        UI_SevenDayAndLimitedBuy_Creator buyCreator = OpenGame().uiSevenDayAndBuyCreator;
         GameDataSave.SaveGoldNumber(70);
-        UI_SevenDayAndLimitedBuy_Creator buyCreator = Add<UI_SevenDayAndLimitedBuy_Creator>("BuyCreator");
-        UI_SevenDayAndLimitedBuy panel = Add<UI_SevenDayAndLimitedBuy>("UI_SevenDayAndLimitedBuy", buyCreator.transform);
-        panel.uiLabelCoin = Add<UILabel>("Coin", panel.transform);
-        panel.uiLabelDiamond = Add<UILabel>("Diamond", panel.transform);
-        panel.buttons = new[] { Add<UIButton>("Buy", panel.transform) };
-        MonoInstance<UI_SevenDayAndLimitedBuy>.instance = null;
+        GameDataSave.SaveDiamondNumber(5);
         buyCreator.Show();
-        Assert.Same(panel, MonoInstance<UI_SevenDayAndLimitedBuy>.instance);
-        Assert.Equal("70", panel.uiLabelCoin.text);
+        UI_SevenDayAndLimitedBuy panel = MonoInstance<UI_SevenDayAndLimitedBuy>.instance;
+        Assert.Equal(buyCreator.transform, panel.transform.parent);
+        Assert.True(buyCreator.IsShowing());
+        Assert.Equal(("70", "5"), (panel.uiLabelCoin.text, panel.uiLabelDiamond.text));
+        panel.buttons = new[] { Add<UIButton>("Buy", panel.transform) };
         buyCreator.DisableButtons();
         Assert.False(panel.buttons[0].isEnabled);
         GameDataSave.SaveGoldNumber(80);
         buyCreator.UpdateMoney();
         Assert.Equal("80", panel.uiLabelCoin.text);
+        buyCreator.Hide();
+        Assert.False(panel.gameObject.active);
+        buyCreator.Show();
+        Assert.Same(panel, MonoInstance<UI_SevenDayAndLimitedBuy>.instance);
+        Assert.Equal(1, buyCreator.transform.childCount);
     }
 
     static T WithButton<T>(string name, Transform parent) where T : Component
