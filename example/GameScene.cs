@@ -45,12 +45,13 @@ public static class GameScene
         manage.uiCoinAndDiamond = Add<UI_CoinAndDiamond>("UI_CoinAndDiamond", ui);
         manage.uiCoinAndDiamond.uiLabelCoin = Add<UILabel>("LabelCoin", manage.uiCoinAndDiamond.transform);
         manage.uiCoinAndDiamond.uiLabelDiamond = Add<UILabel>("LabelDiamond", manage.uiCoinAndDiamond.transform);
-        manage.uiMainMenuCreator = AddScreen<UI_MainMenu_Creator>("UI_MainMenu", ui, "ButtonStore", "ButtonRole");
+        manage.uiMainMenuCreator = AddScreen<UI_MainMenu_Creator>("UI_MainMenu", ui, "ButtonStore", "ButtonRole", "ButtonWeapon");
         manage.uiFightingLevelsCreator = AddScreen<UI_FightingLevels_Creator>("UI_FightingLevels", ui);
         manage.uiFightingReadyCreator = AddScreen<UI_FightingReady_Creator>("UI_FightingReady", ui);
         manage.uiFightingCreator = AddScreen<UI_Fighting_Creator>("UI_Fighting", ui);
         manage.uiRoleCreator = AddScreen<UI_Role_Creator>("UI_Role", ui);
         manage.uiWeaponMainCreator = AddScreen<UI_WeaponMain_Creator>("UI_WeaponMain", ui);
+        BuildWeaponMain(manage.uiWeaponMainCreator.transform);
         manage.uiAchievementCreator = AddScreen<UI_Achievement_Creator>("UI_Achievement", ui);
         manage.uiLimitedTimeBuyCreator = AddScreen<UI_LimitedTimeBuy_Creator>("UI_LimitedTimeBuy", ui);
         manage.uiSevenDayAndBuyCreator = Add<UI_SevenDayAndLimitedBuy_Creator>("UI_SevenDayAndLimitedBuy_Creator", ui);
@@ -61,8 +62,10 @@ public static class GameScene
         buy.gameObject.SetActiveRecursively(false);
         manage.uiStoreCreator = Add<UI_Store_Creator>("UI_Store_Creator", ui);
         BuildStore(manage.uiStoreCreator.transform);
-        // The menu's store button opens the store, as the scene's button message does.
+        // The menu's buttons open the store and the weapon screen, as the scene's button messages do.
         UIEventListener.Get(manage.uiMainMenuCreator.buttons[0].gameObject).onClick = go => manage.uiStoreCreator.Show();
+        UIEventListener.Get(manage.uiMainMenuCreator.buttons[2].gameObject).onClick =
+            go => UI_Manage.GetInstance().HandleMessage(UI_Manage_Message.UMM_WeaponMain_Show);
 
         UIGenneratePlayer menuPlayer = Add<UIGenneratePlayer>("UIGenneratePlayer");
         menuPlayer.playerGenerate = menuPlayer.gameObject.AddComponent<PlayerGenerator>();
@@ -129,6 +132,41 @@ public static class GameScene
         store.tweenTransform.enabled = false;
         store.gameObject.SetActiveRecursively(false);
         return store;
+    }
+
+    /// <summary>The weapon panel as its prefab holds it: the item panel with its gem bag, and the gem fusion area.</summary>
+    public static UI_WeaponMain BuildWeaponMain(Transform parent)
+    {
+        UI_WeaponMain main = Add<UI_WeaponMain>("WeaponPanel", parent);
+        main.uiWeaponInfo = Add<UI_WeaponInfo>("WeaponInfo", main.transform);
+        UI_WeaponGemBag bag = main.uiWeaponInfo.uiWeaponGenBag = Add<UI_WeaponGemBag>("GemBag", main.uiWeaponInfo.transform);
+        bag.gemSprites = AddMany<UISprite>("GemSlot", GameDataSave.GemBags.Length, bag.transform);
+
+        UI_WeaponGemFusion fusion = main.uiWeaponGemFusion = Add<UI_WeaponGemFusion>("GemFusion", main.transform);
+        fusion.buttonFusion = Add<UIButton>("ButtonFusion", fusion.transform);
+        fusion.uiFunsionSingle = Add<UI_WeaponGemFusionSingle>("FusionSingle", fusion.transform);
+        fusion.uiFunsionSingle.uiGemItems = AddMany<UI_WeaponGemFusionSingleItem>("GemPlace", 3, fusion.uiFunsionSingle.transform);
+        foreach (UI_WeaponGemFusionSingleItem place in fusion.uiFunsionSingle.uiGemItems)
+        {
+            place.buttonBacks = Add<UIButton>(place.name + "Back", place.transform);
+            place.spriteGem = Add<UISprite>(place.name + "Sprite", place.transform);
+        }
+        fusion.uiFusionFusingList = Add<UI_WeaponGemFusionFusingList>("FusingList", fusion.transform);
+        fusion.uiFusionFusingList.uiItems = AddMany<UI_WeaponGemFusionFusingItem>("FusingRow", GameDataSave.GemIsFusing.Length, fusion.uiFusionFusingList.transform);
+        foreach (UI_WeaponGemFusionFusingItem row in fusion.uiFusionFusingList.uiItems)
+        {
+            row.uiLocked = AddRowView<UI_WeaponGemFusionFusingLocked>(row.name + "Locked", row.transform);
+            row.uiUnlock = AddRowView<UI_WeaponGemFusionFusingUnLock>(row.name + "Fusing", row.transform);
+            row.uiLockedUnfusing = AddRowView<UI_WeaponGemFusionFusingUnLockUnfusing>(row.name + "Idle", row.transform);
+        }
+        return main;
+    }
+
+    static T AddRowView<T>(string name, Transform parent) where T : UI_WeaponGemFusionFusingLocked
+    {
+        T view = Add<T>(name, parent);
+        view.button = Add<UIButton>(name + "Button", view.transform);
+        return view;
     }
 
 }

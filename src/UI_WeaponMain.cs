@@ -6,6 +6,12 @@ public class UI_WeaponMain : MonoBehaviour
 	public static ShowWeaponType ShowType = ShowWeaponType.Equipment;
 	public UI_WeaponInfo uiWeaponInfo;
 	public bool isGemFusionShowing;
+	public UI_WeaponGemFusion uiWeaponGemFusion;
+
+	void Start()
+	{
+		uiWeaponGemFusion.Show(this);
+	}
 
 	public void GemFusionClicked()
 	{

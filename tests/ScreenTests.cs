@@ -176,48 +176,20 @@ public class ScreenTests : GameTest
         Assert.Equal(1, buyCreator.transform.childCount);
     }
 
-    static T WithButton<T>(string name, Transform parent) where T : Component
-    {
-        T view = Add<T>(name, parent);
-        view.GetType().GetField("button").SetValue(view, Add<UIButton>(name + "Button", view.transform));
-        return view;
-    }
-
     [Fact]
     public void GemFusionAreaSwitchesViewsTakesDropsOnEmptySlotsAndReturnsGems()
     {
-        StartGame();
+        UI_Manage manage = OpenGame();
         PlayerPrefs.SetString("GemFusingIsUnlock", "[true,true,false]");
-        UI_WeaponGemFusion fusion = Add<UI_WeaponGemFusion>("Fusion");
-        fusion.buttonFusion = Add<UIButton>("ButtonFusion", fusion.transform);
-        fusion.uiFunsionSingle = Add<UI_WeaponGemFusionSingle>("Single", fusion.transform);
-        fusion.uiFunsionSingle.uiGemItems = Enumerable.Range(0, 3).Select(i =>
-        {
-            UI_WeaponGemFusionSingleItem item = Add<UI_WeaponGemFusionSingleItem>("Gem" + i, fusion.uiFunsionSingle.transform);
-            item.buttonBacks = Add<UIButton>("Back" + i, item.transform);
-            item.spriteGem = Add<UISprite>("Sprite" + i, item.transform);
-            return item;
-        }).ToArray();
-        fusion.uiFusionFusingList = Add<UI_WeaponGemFusionFusingList>("List", fusion.transform);
-        fusion.uiFusionFusingList.uiItems = Enumerable.Range(0, 3).Select(i =>
-        {
-            UI_WeaponGemFusionFusingItem row = Add<UI_WeaponGemFusionFusingItem>("Row" + i, fusion.uiFusionFusingList.transform);
-            row.uiUnlock = WithButton<UI_WeaponGemFusionFusingUnLock>("Fusing" + i, row.transform);
-            row.uiLocked = WithButton<UI_WeaponGemFusionFusingLocked>("Locked" + i, row.transform);
-            row.uiLockedUnfusing = WithButton<UI_WeaponGemFusionFusingUnLockUnfusing>("Idle" + i, row.transform);
-            return row;
-        }).ToArray();
-        UI_WeaponMain main = Add<UI_WeaponMain>("WeaponMain");
-        main.uiWeaponInfo = Add<UI_WeaponInfo>("Info", main.transform);
-        main.uiWeaponInfo.uiWeaponGenBag = Add<UI_WeaponGemBag>("Bag", main.uiWeaponInfo.transform);
-        main.uiWeaponInfo.uiWeaponGenBag.gemSprites = new[] { Add<UISprite>("Slot0"), Add<UISprite>("Slot1") };
         GameDataSave.GemBags[0] = 2002;
         GameDataSave.SaveGemBags();
-
-        fusion.Show(main);
+        Click(manage.uiMainMenuCreator.buttons[2]);
         Frames(1);
+        Assert.True(manage.uiWeaponMainCreator.IsShowing());
+        UI_WeaponMain main = GameObject.Find("WeaponPanel").GetComponent<UI_WeaponMain>();
+        UI_WeaponGemFusion fusion = main.uiWeaponGemFusion;
         Assert.True(fusion.buttonFusion.gameObject.active);
-        Assert.False(fusion.IsShowingGemFusionWindow());
+        Assert.False(fusion.IsShowingGemFusionWindow() || fusion.uiFunsionSingle.gameObject.active);
         Click(fusion.buttonFusion);
         Assert.True(main.isGemFusionShowing);
         Assert.True(fusion.uiFunsionSingle.gameObject.active);
