@@ -97,6 +97,16 @@ public class AnimationTests : GameTest
         Assert.True(ctrl.IsAnimationFinish());
         Assert.True(ctrl.IsAnimationFinish(animation_type.Win));
 
+        ctrl.PlayAnimation(1f, animation_type.Attack_Right);
+        Frames(10);
+        ctrl.PlayAnimation(1f, animation_type.Block_Up);
+        ctrl.PlayAnimation(1f, animation_type.Attack_Right);
+        Assert.Equal(0f, animation["Attack_Right"].normalizedTime);
+        Frames(47);
+        Assert.False(ctrl.IsCurrentAttackAnimationFinish());
+        Frames(1);
+        Assert.True(ctrl.IsCurrentAttackAnimationFinish());
+
         ctrl.PlayAnimationEnforce(-1f, animation_type.Win);
         Assert.False(animation["Attack_Left"].enabled);
         Assert.Equal(1f, ctrl.GetCurrentAnimationNormalizedTime());

@@ -80,6 +80,7 @@ namespace UnityEngine
             foreach (AnimationState other in states.Values.Where(s => s != state))
             {
                 other.enabled = false;
+                other.time = 0;
             }
             state.enabled = true;
             return true;
