@@ -77,8 +77,9 @@ public class AnimationCtrl : MonoBehaviour {
 	//judge whether current is attack animation
 	public bool IsPlayAttackAnimation()
 	{
-		// The dictionary indexer throws if the current type has no entry; it does not return null.
-		AnimationParaBase aniPara=AnimationManager.animationList[currentAnimationType.ToString()];
+		// A type with no settings entry is no attack.
+		AnimationParaBase aniPara;
+		AnimationManager.animationList.TryGetValue(currentAnimationType.ToString(),out aniPara);
 		
 		if(aniPara==null || (aniPara.animationKind!=AnimationKind.NormalAttack && aniPara.animationKind!=AnimationKind.SpecialAttack && aniPara.animationKind!=AnimationKind.CombineAttack))
 		{
@@ -135,7 +136,7 @@ public class AnimationCtrl : MonoBehaviour {
 		}
 
 		// isPlaying is true if any clip is playing, not only the current one.
-		if(charactorHolder.animation.isPlaying)
+		if(charactorHolder.animation.isPlaying && charactorHolder.animation[currentAnimationStr]!=null)
 		{
 			return (charactorHolder.animation[currentAnimationStr].normalizedTime>time)?(true):(false);
 		}
@@ -155,7 +156,7 @@ public class AnimationCtrl : MonoBehaviour {
 			return true;
 		}
 
-		if(charactorHolder.animation.isPlaying)
+		if(charactorHolder.animation.isPlaying && charactorHolder.animation[currentAnimationStr]!=null)
 		{
 			return (charactorHolder.animation[currentAnimationStr].normalizedTime<time)?(true):(false);
 		}

@@ -271,15 +271,14 @@ public class BattleLevelLoad : InfoLoadBase
         for (int i = 2; i < filearr.Length; i++)
         {	
         	string[] strArray = filearr[i].Split(splitWithComma, StringSplitOptions.RemoveEmptyEntries);
-        	if (strArray.Length < 1) return;
+        	if (strArray.Length < 1) continue;
 			BattleLevelInfo battleLevelInfo = GetBattleLevelInfo(ref strArray);
 			BattleLevelInfo battleLevelInfoNow = GetBattleLevelInfo(battleLevelInfo.ID);
-			// A level absent from saved data is stored as parsed, but the return also stops
-			// processing all later rows.
+			// A level absent from saved data is stored as parsed.
 			if (battleLevelInfoNow == null) 
 			{
 				SetBattleLevelInfo(battleLevelInfo);
-				return;
+				continue;
 			}
 			battleLevelInfoNow.BattleLevelLoadPart(battleLevelInfo);
 			SetBattleLevelInfo(battleLevelInfoNow);

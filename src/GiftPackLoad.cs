@@ -139,7 +139,7 @@ public class GiftPackLoad : InfoLoadBase
 
     /// <summary>
     /// Unlike the full load this splits only on comma, tab and carriage return, so fields may
-    /// contain spaces; a row with no fields stops the whole merge.
+    /// contain spaces; a row with no fields is skipped.
     /// </summary>
     public static void LoadGiftPackVersion()
     {
@@ -154,16 +154,13 @@ public class GiftPackLoad : InfoLoadBase
             string[] splitStr = str[i].Split(splitWithComma, System.StringSplitOptions.RemoveEmptyEntries);
             if (splitStr.Length < 1)
             {
-                return;
+                continue;
             }
             GiftPackInfo info = GetEveryGiftPackInfo(ref splitStr);
             GiftPackInfo existInfo = GetGiftPackInfo(info.ID);
             if (existInfo == null)
             {
                 GameDataSave.SaveGiftPackInfo(info);
-                // Saving a new pack returns at once, so rows after the first unknown ID are not
-                // merged.
-                return;
             }
             else
             {

@@ -63,7 +63,7 @@ public class InputPool {
 		FingerTouchStartPos = Vector2.zero;
 		FingerTouchCurrentPos = Vector2.zero;
 		HasSwipeDirection = false;
-		SwipeDirection = FingerGestures.SwipeDirection.NONE;
+		SwipeDirection = FingerGestures.SwipeDirection.None;
 
 		//button Left
 		buttonAvoidLeftIsPressed=false;
@@ -128,7 +128,7 @@ public class InputPool {
 		bool tempIsButtonUp=buttonShieldIsButtonUp;
 		bool tempTouching=buttonShieldIsTouching;	
 		bool tempIsGesture=HasSwipeDirection;
-		// The direction is saved before ClearPool sets it to NONE, and restored only after it.
+		// The direction is saved before ClearPool sets it to None, and restored only after it.
 		FingerGestures.SwipeDirection tempSwapDir=SwipeDirection;
 		ClearPool();
 		buttonShieldIsPressed=tempIsPressed;

@@ -21,7 +21,7 @@ public class PotionLoad : InfoLoadBase {
 	//读取每一行道具信息
 	static void LoadEveryPotionInfo(string levelStr) {
 		string[] p_LevelSplit = levelStr.Split(splitChar, System.StringSplitOptions.RemoveEmptyEntries);
-		if(p_LevelSplit.Length<1)
+		if(p_LevelSplit.Length<8)
 		{
 			return ;
 		}

@@ -52,7 +52,7 @@ public class TalentPropeties {
 		if(critRatio>float.Epsilon){
 			playerPropeties.crit+=critRatio;
 		}
-		if(attackChargeNumber>=0){
+		if(attackChargeNumber>0){
 			playerPropeties.talentAddPara.attackChargeOn=true;
 			playerPropeties.talentAddPara.attackChargeNumber=attackChargeNumber;
 			playerPropeties.talentAddPara.shieldPointsRecovery=shieldPointsRecovery;

@@ -156,7 +156,7 @@ public class WeaponLoad : InfoLoadBase {
 			string[] p_LevelSplit = p_HeroInfoSplit[i].Split(splitWithComma, StringSplitOptions.RemoveEmptyEntries);  //进行分割
 			if(p_LevelSplit.Length<5)
 			{
-				return ;
+				continue ;
 			}
 			WeaponInfo weaponInfo = LoadGetWeaponInfo(ref p_LevelSplit);  
 			WeaponInfo weaponInfoTemp = GetWeapInfo(weaponInfo.ID);   //读取本地文件
@@ -185,7 +185,7 @@ public class WeaponLoad : InfoLoadBase {
 			weaponInfo = GetWeapInfo(GameDataSave.myWeaponInfoIDs[i]);
 			if(myWeaponInfo != null && weaponInfo != null)
 			{
-				myWeaponInfo.CopyWeaponInfo(weaponInfo);
+				((WeaponInfo)myWeaponInfo).CopyWeaponInfo(weaponInfo);   //table fields only: inlaid gems and unlocked sockets stay
 				SetMyWeaponInfo(myWeaponInfo);
 			}
 		}

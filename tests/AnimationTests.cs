@@ -118,8 +118,10 @@ public class AnimationTests : GameTest
         Assert.True(ctrl.IsAnimationFinishBack(animation_type.Win, 0.5f));
 
         ctrl.walkSpeed = 2;
+        AnimationManager.animationList.Remove("Walk_02");
         ctrl.PlayRun(3);
         Assert.Equal((animation_type.Walk_02, 1.5f), (ctrl.GetCurrentAnimationType(), ctrl.GetCurrentAnimationSpeed()));
+        Assert.False(ctrl.IsPlayAttackAnimation());
         Assert.Equal("Walk_02", ctrl.GetAnimationClip(animation_type.Walk_02).name);
     }
 }

@@ -37,6 +37,19 @@ public class DataTests : GameTest
         level.getStars = 3;
         level.name = "Renamed";
         BattleLevelLoad.SetBattleLevelInfo(level);
+        level = BattleLevelLoad.GetBattleLevelInfo(50101003);
+        level.name = "Stale";
+        BattleLevelLoad.SetBattleLevelInfo(level);
+        GiftPackInfo pack = GiftPackLoad.GetGiftPackInfo(9002);
+        pack.NowCost = 999;
+        GameDataSave.SaveGiftPackInfo(pack);
+        // Rows that the saved data lacks, as a newer table would have.
+        PlayerPrefs.DeleteKey("BattleLevelInfo_50101002");
+        PlayerPrefs.DeleteKey("GiftPackInfo_9001");
+        MyWeaponInfo sword = WeaponLoad.GetMyWeaponInfo(3020001);
+        sword.GemID1 = 2001;
+        sword.hasUnLocked2 = true;
+        WeaponLoad.SetMyWeaponInfo(sword);
         PlayerPrefs.SetInt("GameVersion", 0);
         Restart();
 
@@ -46,7 +59,11 @@ public class DataTests : GameTest
         Assert.True(level.hasUnLock);
         Assert.Equal("Training Yard", level.name);
         Assert.True(GameDataSave.SwordOwned[0]);
-        Assert.True(WeaponLoad.GetMyWeaponInfo(3020001).hasUnLocked1);
+        Assert.Equal("Old Bridge", BattleLevelLoad.GetBattleLevelInfo(50101003).name);
+        Assert.Equal(6, GiftPackLoad.GetGiftPackInfo(9002).NowCost);
+        Assert.NotNull(GiftPackLoad.GetGiftPackInfo(9001));
+        sword = WeaponLoad.GetMyWeaponInfo(3020001);
+        Assert.Equal((true, 2001, true), (sword.hasUnLocked1, sword.GemID1, sword.hasUnLocked2));
     }
 
     [Fact]
@@ -209,7 +226,7 @@ public class DataTests : GameTest
         Assert.Equal(24, pro.attackNormalHurt);
         Assert.True(pro.talentAddPara.bleedOn);
         Assert.Equal((0.1f, 0.2f, 3f), (pro.talentAddPara.bleedProbability, pro.talentAddPara.bleedHurtRatio, pro.talentAddPara.bleedDurationTime));
-        Assert.False(pro.talentAddPara.moreCoinsOn);
+        Assert.Equal((false, false), (pro.talentAddPara.moreCoinsOn, pro.talentAddPara.attackChargeOn));
     }
 
     [Fact]

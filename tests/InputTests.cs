@@ -90,7 +90,7 @@ public class InputTests : GameTest
         Assert.Equal((true, true, FingerGestures.SwipeDirection.Down, false), (InputPool.buttonShieldIsPressed, InputPool.HasSwipeDirection, InputPool.SwipeDirection, InputPool.FingerTouchDown));
         SetAll();
         InputPool.ClearPool();
-        Assert.Equal((false, FingerGestures.SwipeDirection.NONE, false, true), (InputPool.HasSwipeDirection, InputPool.SwipeDirection, InputPool.buttonShieldIsPressed, InputPool.HasGenaricGesture));
+        Assert.Equal((false, FingerGestures.SwipeDirection.None, false, true), (InputPool.HasSwipeDirection, InputPool.SwipeDirection, InputPool.buttonShieldIsPressed, InputPool.HasGenaricGesture));
     }
 
     [Fact]

@@ -3,11 +3,10 @@ using UnityEngine;
 
 public class FingerGestures
 {
-    /// <summary>NONE is the same value as None; Middle is this project's own addition.</summary>
+    /// <summary>Middle is this project's own addition.</summary>
     public enum SwipeDirection
     {
         None = 0,
-        NONE = 0,
         Right,
         Left,
         Up,
