@@ -29,11 +29,11 @@ public class DailyBonusLoad : InfoLoadBase
         GameDataSave.LoadDailyBonusInfoOver();
 	}
 	
-	private static void LoadEveryDailyBonusInfo(string weaponStr)
+	private static void LoadEveryDailyBonusInfo(string dailyBonusStr)
 	{
         // Rows with fewer than three fields are skipped, yet a kept row needs eight, an ID plus
         // seven day entries, or indexing throws.
-        string[] strArray = weaponStr.Split(splitChar, StringSplitOptions.RemoveEmptyEntries);
+        string[] strArray = dailyBonusStr.Split(splitChar, StringSplitOptions.RemoveEmptyEntries);
         if (strArray.Length < 3)
         {
             return;

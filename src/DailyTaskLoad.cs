@@ -27,11 +27,11 @@ public class DailyTaskLoad : InfoLoadBase
 		GameDataSave.LoadDialyTaskInfoOver();
 	}
 	
-	private static void LoadEveryDailyTaskInfo(string weaponStr)
+	private static void LoadEveryDailyTaskInfo(string dailyTaskStr)
 	{
         // Rows with fewer than three fields are skipped, but a kept row needs seven or indexing
         // throws.
-        string[] strArray = weaponStr.Split(splitWithComma, StringSplitOptions.RemoveEmptyEntries);
+        string[] strArray = dailyTaskStr.Split(splitWithComma, StringSplitOptions.RemoveEmptyEntries);
         if (strArray.Length < 3)
         {
             return;
@@ -56,9 +56,9 @@ public class DailyTaskLoad : InfoLoadBase
 		GameDataSave.SaveDialyTaskInfo(dailytaskInfo);
 	}
 	
-	public static DailyTaskInfo GetDailyTaskInfo (int currentLevel)
+	public static DailyTaskInfo GetDailyTaskInfo (int ID)
 	{
-		return GameDataSave.ReadDialyTaskInfo(currentLevel);
+		return GameDataSave.ReadDialyTaskInfo(ID);
 	}
 	
 	/// <summary>

@@ -27,11 +27,11 @@ public class GiftPackLoad : InfoLoadBase
         GameDataSave.LoadGiftPackInfoOver();
     }
 
-    static void LoadEveryGiftPackInfo(string weaponStr)
+    static void LoadEveryGiftPackInfo(string giftPackStr)
     {
         // Rows split on comma, space, tab and carriage return; the carriage return is dropped so
         // files with CRLF endings parse the same.
-        string[] splitStr = weaponStr.Split(splitChar, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] splitStr = giftPackStr.Split(splitChar, System.StringSplitOptions.RemoveEmptyEntries);
         // Blank or short rows, such as a trailing empty line, are skipped and not counted.
         if (splitStr.Length < 3)
         {

@@ -33,9 +33,9 @@ public class LevelUpLoad : InfoLoadBase
         GameDataSave.LoadLevelUpInfoOver();
     }
 
-    static void LoadEveryLevelInfo(string weaponStr)
+    static void LoadEveryLevelInfo(string levelStr)
     {
-        string[] splitStr = weaponStr.Split(splitChar, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] splitStr = levelStr.Split(splitChar, System.StringSplitOptions.RemoveEmptyEntries);
         if (splitStr.Length < 3)
         {
             return;

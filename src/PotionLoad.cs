@@ -5,37 +5,37 @@ public class PotionLoad : InfoLoadBase {
 
 	//读取道具文件
 	public static void LoadPotionInfo() {
-		TextAsset txt1 = Resources.Load("Configure/prop") as TextAsset;
-		string[] p_LevelInfoSplit = txt1.text.Split('\n');
-		if(p_LevelInfoSplit.Length<3)
+		TextAsset txt = Resources.Load("Configure/prop") as TextAsset;
+		string[] p_PotionInfoSplit = txt.text.Split('\n');
+		if(p_PotionInfoSplit.Length<3)
 		{
 			return ;
 		}
-		for(int i=2;i<p_LevelInfoSplit.Length;i++)
+		for(int i=2;i<p_PotionInfoSplit.Length;i++)
 		{
-			LoadEveryPotionInfo(p_LevelInfoSplit[i]);
+			LoadEveryPotionInfo(p_PotionInfoSplit[i]);
 		}
 		GameDataSave.SavePotionIDs();
 	}
 	
 	//读取每一行道具信息
-	static void LoadEveryPotionInfo(string levelStr) {
-		string[] p_LevelSplit = levelStr.Split(splitChar, System.StringSplitOptions.RemoveEmptyEntries);
-		if(p_LevelSplit.Length<8)
+	static void LoadEveryPotionInfo(string potionStr) {
+		string[] p_PotionSplit = potionStr.Split(splitChar, System.StringSplitOptions.RemoveEmptyEntries);
+		if(p_PotionSplit.Length<8)
 		{
 			return ;
 		}
 		PotionInfo potionInfo = new PotionInfo();
 		int partIndex = 0;
 		potionInfo.weaponType = WeaponType.Potion;
-		potionInfo.ID = int.Parse(p_LevelSplit[partIndex++]);
-		potionInfo.name = p_LevelSplit[partIndex++];
-		potionInfo.potionType = (PotionType)int.Parse(p_LevelSplit[partIndex++]);
-		potionInfo.para1 = int.Parse(p_LevelSplit[partIndex++]);
-		potionInfo.para2 = int.Parse(p_LevelSplit[partIndex++]);
-		potionInfo.para3 = int.Parse(p_LevelSplit[partIndex++]);
-		ParsePrice(p_LevelSplit[partIndex++], ref potionInfo.priceType, ref potionInfo.price);
-		potionInfo.initNum = int.Parse(p_LevelSplit[partIndex++]);
+		potionInfo.ID = int.Parse(p_PotionSplit[partIndex++]);
+		potionInfo.name = p_PotionSplit[partIndex++];
+		potionInfo.potionType = (PotionType)int.Parse(p_PotionSplit[partIndex++]);
+		potionInfo.para1 = int.Parse(p_PotionSplit[partIndex++]);
+		potionInfo.para2 = int.Parse(p_PotionSplit[partIndex++]);
+		potionInfo.para3 = int.Parse(p_PotionSplit[partIndex++]);
+		ParsePrice(p_PotionSplit[partIndex++], ref potionInfo.priceType, ref potionInfo.price);
+		potionInfo.initNum = int.Parse(p_PotionSplit[partIndex++]);
 
 
 

@@ -8,16 +8,16 @@ public class TalentLoad : InfoLoadBase {
 	/// </summary>
 	public static void LoadTalentInfo() {
 		TalentSums = 0;
-		TextAsset txt2 = Resources.Load("Configure/talent") as TextAsset;
-		string[] p_HeroInfoSplit = txt2.text.Split('\n');
-		if(p_HeroInfoSplit.Length<3)
+		TextAsset txt = Resources.Load("Configure/talent") as TextAsset;
+		string[] p_TalentInfoSplit = txt.text.Split('\n');
+		if(p_TalentInfoSplit.Length<3)
 		{
 			return ;
 		}
 
-		for(int i=2;i<p_HeroInfoSplit.Length;i++)
+		for(int i=2;i<p_TalentInfoSplit.Length;i++)
 		{
-			LoadEveryTalentInfo(p_HeroInfoSplit[i]);
+			LoadEveryTalentInfo(p_TalentInfoSplit[i]);
 		}
 		GameDataSave.SaveTalentSumNumber(TalentSums);
 		GameDataSave.SaveTalentIDs();
@@ -27,10 +27,10 @@ public class TalentLoad : InfoLoadBase {
 	/// <summary>
 	/// 加载每一条天赋数据
 	/// </summary>
-	/// <param name="levelStr"> 天赋info 字符串. </param>
-	static void LoadEveryTalentInfo(string levelStr) {
-		string[] p_LevelSplit = levelStr.Split(splitChar, System.StringSplitOptions.RemoveEmptyEntries);
-		if(p_LevelSplit.Length<7)
+	/// <param name="talentStr"> 天赋info 字符串. </param>
+	static void LoadEveryTalentInfo(string talentStr) {
+		string[] p_TalentSplit = talentStr.Split(splitChar, System.StringSplitOptions.RemoveEmptyEntries);
+		if(p_TalentSplit.Length<7)
 		{
 			return ;
 		}
@@ -38,13 +38,13 @@ public class TalentLoad : InfoLoadBase {
 
 		TalentInfo talentInfo = new TalentInfo();
 		int partIndex = 0;
-		talentInfo.ID = int.Parse(p_LevelSplit[partIndex++]);
-		talentInfo.front_gate = int.Parse(p_LevelSplit[partIndex++]);
-		talentInfo.talentType = (TalentType)int.Parse(p_LevelSplit[partIndex++]);
-		talentInfo.para1 = int.Parse(p_LevelSplit[partIndex++]);
-		talentInfo.para2 = int.Parse(p_LevelSplit[partIndex++]);
-		talentInfo.para3 = int.Parse(p_LevelSplit[partIndex++]);
-		ParsePrice(p_LevelSplit[partIndex++],ref talentInfo.costType, ref talentInfo.costNumber);
+		talentInfo.ID = int.Parse(p_TalentSplit[partIndex++]);
+		talentInfo.front_gate = int.Parse(p_TalentSplit[partIndex++]);
+		talentInfo.talentType = (TalentType)int.Parse(p_TalentSplit[partIndex++]);
+		talentInfo.para1 = int.Parse(p_TalentSplit[partIndex++]);
+		talentInfo.para2 = int.Parse(p_TalentSplit[partIndex++]);
+		talentInfo.para3 = int.Parse(p_TalentSplit[partIndex++]);
+		ParsePrice(p_TalentSplit[partIndex++],ref talentInfo.costType, ref talentInfo.costNumber);
 
 
 		GameDataSave.TalentIDs[TalentSums - 1] = talentInfo.ID;

@@ -15,16 +15,16 @@ public class WeaponLoad : InfoLoadBase {
 		shieldNumber=0;
 		helmetNumber=0;
 		armorNumber=0;
-		TextAsset txt2 = Resources.Load("Configure/weapon") as TextAsset;
-		string[] p_HeroInfoSplit = txt2.text.Split('\n');
-		if(p_HeroInfoSplit.Length<3)
+		TextAsset txt = Resources.Load("Configure/weapon") as TextAsset;
+		string[] p_WeaponInfoSplit = txt.text.Split('\n');
+		if(p_WeaponInfoSplit.Length<3)
 		{
 			return ;
 		}
 
-		for(int i=2;i<p_HeroInfoSplit.Length;i++)
+		for(int i=2;i<p_WeaponInfoSplit.Length;i++)
 		{
-			LoadEveryWeaponInfo(p_HeroInfoSplit[i]);
+			LoadEveryWeaponInfo(p_WeaponInfoSplit[i]);
 		}
 		GameDataSave.SaveSwordNumber(swordNumber);
 		GameDataSave.SaveShieldNumber(shieldNumber);
@@ -38,13 +38,13 @@ public class WeaponLoad : InfoLoadBase {
 	}
 	
 	static void LoadEveryWeaponInfo(string weaponStr) {
-		string[] p_LevelSplit = weaponStr.Split(splitWithComma, System.StringSplitOptions.RemoveEmptyEntries);
-		if(p_LevelSplit.Length<5)
+		string[] p_WeaponSplit = weaponStr.Split(splitWithComma, System.StringSplitOptions.RemoveEmptyEntries);
+		if(p_WeaponSplit.Length<5)
 		{
 			return ;
 		}
 
-		WeaponInfo weaponInfo = LoadGetWeaponInfo(ref p_LevelSplit);
+		WeaponInfo weaponInfo = LoadGetWeaponInfo(ref p_WeaponSplit);
 		if(!GameDataSave.WeaponInfoIDs.Contains(weaponInfo.ID))
 		{
 			GameDataSave.WeaponInfoIDs.Add(weaponInfo.ID);
@@ -144,21 +144,21 @@ public class WeaponLoad : InfoLoadBase {
 	/// </summary>
 	public static void LoadWeaponInfoVersion()
 	{
-		TextAsset txt2 = Resources.Load("Configure/weapon") as TextAsset;
-		string[] p_HeroInfoSplit = txt2.text.Split('\n');
-		if(p_HeroInfoSplit.Length<3)
+		TextAsset txt = Resources.Load("Configure/weapon") as TextAsset;
+		string[] p_WeaponInfoSplit = txt.text.Split('\n');
+		if(p_WeaponInfoSplit.Length<3)
 		{
 			return ;
 		}
 		
-		for(int i=2;i<p_HeroInfoSplit.Length;i++)   //从文本的第2(3)行开始进行读取
+		for(int i=2;i<p_WeaponInfoSplit.Length;i++)   //从文本的第2(3)行开始进行读取
 		{
-			string[] p_LevelSplit = p_HeroInfoSplit[i].Split(splitWithComma, StringSplitOptions.RemoveEmptyEntries);  //进行分割
-			if(p_LevelSplit.Length<5)
+			string[] p_WeaponSplit = p_WeaponInfoSplit[i].Split(splitWithComma, StringSplitOptions.RemoveEmptyEntries);  //进行分割
+			if(p_WeaponSplit.Length<5)
 			{
 				continue ;
 			}
-			WeaponInfo weaponInfo = LoadGetWeaponInfo(ref p_LevelSplit);  
+			WeaponInfo weaponInfo = LoadGetWeaponInfo(ref p_WeaponSplit);  
 			WeaponInfo weaponInfoTemp = GetWeapInfo(weaponInfo.ID);   //读取本地文件
 
 			if(weaponInfoTemp == null)   //后面的代码会报空指针异常
