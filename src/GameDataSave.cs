@@ -298,8 +298,6 @@ public static class GameDataSave
 		return GemFusingIsUnlock;
 	}
 
-	public static int[] ReadGemFusingID() { return ReadArray<int>("GemFusingID", 3); }
-	public static int[] ReadGemFusingStartTime() { return ReadArray<int>("GemFusingStartTime", 3); }
 	#endregion
 
 	#region potions

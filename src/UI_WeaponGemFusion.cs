@@ -19,10 +19,8 @@ public class UI_WeaponGemFusion : MonoBehaviour {
 	public void Show(UI_WeaponMain uiMain)
 	{
 		uiWeaponMain=uiMain;
-		bool[] flags= GameDataSave.ReadGemIsFusing();
-		bool[] flags1 = GameDataSave.ReadGemFusingIsUnlock();
-		int[] Ids=GameDataSave.ReadGemFusingID();
-		int[] startTimes= GameDataSave.ReadGemFusingStartTime();
+		GameDataSave.ReadGemIsFusing();
+		GameDataSave.ReadGemFusingIsUnlock();
 		SetCurrentShow(weaponGemFusionShow.FusionButton,null);
 	}
 

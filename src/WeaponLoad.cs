@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 public class WeaponLoad : InfoLoadBase {
-	public new static int swordNumber = 0;
+	public static int swordNumber = 0;
 	public static int shieldNumber;
 	public static int helmetNumber;
 	public static int armorNumber;
