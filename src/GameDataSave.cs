@@ -286,17 +286,8 @@ public static class GameDataSave
 	public static string ReadRareGemID() { return PlayerPrefs.GetString("RareGemID"); }
 	public static void SaveRareGemID(string json) { PlayerPrefs.SetString("RareGemID", json); }
 
-	public static bool[] ReadGemIsFusing()
-	{
-		GemIsFusing = ReadArray<bool>("GemIsFusing", 3);
-		return GemIsFusing;
-	}
-
-	public static bool[] ReadGemFusingIsUnlock()
-	{
-		GemFusingIsUnlock = ReadArray<bool>("GemFusingIsUnlock", 3);
-		return GemFusingIsUnlock;
-	}
+	public static void ReadGemIsFusing() { GemIsFusing = ReadArray<bool>("GemIsFusing", 3); }
+	public static void ReadGemFusingIsUnlock() { GemFusingIsUnlock = ReadArray<bool>("GemFusingIsUnlock", 3); }
 
 	#endregion
 
