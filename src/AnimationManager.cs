@@ -127,10 +127,10 @@ public class AnimationManager
  		foreach(string key in anmaitionKindsList.Keys)
  		{
  			Debug.Log(key+":");
- 			foreach(int key_1 in anmaitionKindsList[key].Keys)
+ 			foreach(int difficulty in anmaitionKindsList[key].Keys)
  			{
- 				Debug.Log("  diff:"+key_1);
- 				foreach(AnimationParaBase ani in anmaitionKindsList[key][key_1])
+ 				Debug.Log("  diff:"+difficulty);
+ 				foreach(AnimationParaBase ani in anmaitionKindsList[key][difficulty])
  				{
  					switch(ani.animationKind)
  					{

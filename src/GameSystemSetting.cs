@@ -71,23 +71,23 @@ public class GameSystemSetting : MonoBehaviour {
         }
         hasInitGamePerformance = true;
 
-        int _mem1 = SystemInfo.graphicsMemorySize;
-        int _mem2 = SystemInfo.systemMemorySize;
+        int graphicsMemory = SystemInfo.graphicsMemorySize;
+        int systemMemory = SystemInfo.systemMemorySize;
         // Tier uses graphics plus system memory in MB, e.g. 128 + 384 = 512 gives low_middle.
-        int _mem = _mem1 + _mem2;
+        int memory = graphicsMemory + systemMemory;
         systemPerformance = SystemPerformance.middle;
-        if (_mem < 450) {
+        if (memory < 450) {
             systemPerformance = SystemPerformance.low;
-        } else if (_mem < 550 || _mem1 < 100) {
+        } else if (memory < 550 || graphicsMemory < 100) {
             systemPerformance = SystemPerformance.low_middle;
-        } else if (_mem < 1000) {
+        } else if (memory < 1000) {
             systemPerformance = SystemPerformance.middle;
         } else {
             systemPerformance = SystemPerformance.High;
         }
         // Overrides the tier above: under 300 MB system or 50 MB graphics memory always forces
         // low.
-        if (_mem2 < 300 || _mem1 < 50) {
+        if (systemMemory < 300 || graphicsMemory < 50) {
             systemPerformance = SystemPerformance.low;
         }
         // Screen.height bands: under 300 mini, under 400 small, under 610 middle, over 1000 very

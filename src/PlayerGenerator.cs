@@ -128,9 +128,9 @@ public class PlayerGenerator : MonoBehaviour {
                         string normalMapConfig = character.renderer.sharedMaterials[i].name;
                         // Material name is cut at its first space, e.g. "armor01 (Instance)" gives
                         // "armor01", then "_normalMap" is added as the bundle name.
-                        int lastCharactor = normalMapConfig.IndexOf(" ");
-                        if (lastCharactor >= 0) {
-                            normalMapConfig = normalMapConfig.Remove(lastCharactor);
+                        int spaceIndex = normalMapConfig.IndexOf(" ");
+                        if (spaceIndex >= 0) {
+                            normalMapConfig = normalMapConfig.Remove(spaceIndex);
                         }
                         normalMapConfig = normalMapConfig + "_normalMap";
                         
@@ -159,9 +159,9 @@ public class PlayerGenerator : MonoBehaviour {
                         character.renderer.sharedMaterials[i].SetTexture("_BRDFTex", textureBRDFTex);
                         // Menu builds pass null here, so only fight builds can get AI tinting.
                         if (configPara != null) {
-                            PlayersGeneratePara configPara1 = (PlayersGeneratePara)configPara;
-                            if (configPara1.isAI) {
-                                AIPlayerProperties playerproperty = (AIPlayerProperties)configPara1.PropertiesBase;
+                            PlayersGeneratePara generatePara = (PlayersGeneratePara)configPara;
+                            if (generatePara.isAI) {
+                                AIPlayerProperties playerproperty = (AIPlayerProperties)generatePara.PropertiesBase;
                                 // Tint chosen by the first of armor, helmet, shield, sword found
                                 // in the name; 0..255 values map to 0..1.
                                 if (normalMapConfig.ToLower().Contains("armor")) {

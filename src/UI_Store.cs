@@ -150,18 +150,18 @@ public class UI_Store : MonoInstance<UI_Store> ,UIBase{
 	
 	public void AddCoins(StoreButtonKinds kind,int index)
 	{
-		int the=0;
+		int savedNumber=0;
 		switch(kind)
 		{
 		case StoreButtonKinds.Coin:
-			the=GameDataSave.ReadGoldNumber();
+			savedNumber=GameDataSave.ReadGoldNumber();
 			// Adds to the saved total, not the shown one: 1200 coins plus pack 1 (13000) saves
 			// 14200.
-			GameDataSave.SaveGoldNumber(buyCoins[index]+the);
+			GameDataSave.SaveGoldNumber(buyCoins[index]+savedNumber);
 			break;
 		case StoreButtonKinds.Diamond:
-			the=GameDataSave.ReadDiamondNumber();
-			GameDataSave.SaveDiamondNumber(buyDiamonds[index]+the);
+			savedNumber=GameDataSave.ReadDiamondNumber();
+			GameDataSave.SaveDiamondNumber(buyDiamonds[index]+savedNumber);
 			break;
 		}
 		UpdateMoney();
