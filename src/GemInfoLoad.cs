@@ -31,7 +31,7 @@ public class GemInfoLoad : InfoLoadBase
 	public static void LoadEveryGemInfo(string GemStr)
 	{
 		string[] strArray = GemStr.Split(splitWithComma, StringSplitOptions.RemoveEmptyEntries);
-		// Rows need at least nine fields, but full parsing reads twelve; short rows throw.
+		// Rows need at least nine fields, but full parsing reads eleven; short rows throw.
 		if (strArray.Length < 9) 
 		{
 			return;
